@@ -389,8 +389,8 @@ namespace BaseControlLib
         }
 
         /// <summary>
-        /// Lower-cased sDataBlink serves as binding, Name and header. Width 0 is raised to the
-        /// framework minimum column width.
+        /// Lower-cased sDataBlink serves as binding, Name and header. The width is the framework
+        /// minimum column width.
         /// </summary>
         public void AddColumns(string sDataBlink, bool bVisible)
         {
@@ -398,7 +398,7 @@ namespace BaseControlLib
             column.DataPropertyName = sDataBlink.ToLower();
             column.Name = sDataBlink.ToLower();
             column.HeaderText = sDataBlink.ToLower();
-            column.Width = 0;
+            column.Width = column.MinimumWidth;
             column.Visible = bVisible;
             column.ReadOnly = false;
             column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
