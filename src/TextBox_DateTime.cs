@@ -106,9 +106,8 @@ namespace BaseControlLib
                 // shown normalised and kept in the fields while focus stays.
                 this.Text = m_sDateToString;
 
-                // The range is always checked here. The CheckRanger flag is not read anywhere in
-                // this method.
-                if (m_dtValue < m_dtRangerMin || m_dtValue > m_dtRangerMax)
+                // The range is checked only when CheckRanger is set.
+                if (m_fCheckRanger && (m_dtValue < m_dtRangerMin || m_dtValue > m_dtRangerMax))
                 {
                     MessageBox.Show("Giá trị ngày không hợp lệ. Nhập trong khoảng từ " + m_dtRangerMin.Day.ToString().Trim() + "/" + m_dtRangerMin.Month.ToString().Trim() + "/" + m_dtRangerMin.Year.ToString().Trim() + " đến " + m_dtRangerMax.Day.ToString().Trim() + "/" + m_dtRangerMax.Month.ToString().Trim() + "/" + m_dtRangerMax.Year.ToString().Trim());
                     e.Cancel = true;
@@ -293,9 +292,8 @@ namespace BaseControlLib
             {
                 try
                 {
-                    // This shows today's day and month with the given year in a message box. It
-                    // does not change the text.
-                    MessageBox.Show(System.DateTime.Now.Day.ToString().Trim().PadLeft(2, '0') + "/" + System.DateTime.Now.Month.ToString().Trim().PadLeft(2, '0') + "/" + Year);
+                    // Fills in today's day and month with the given year.
+                    this.Text = System.DateTime.Now.Day.ToString().Trim().PadLeft(2, '0') + "/" + System.DateTime.Now.Month.ToString().Trim().PadLeft(2, '0') + "/" + Year;
                 }
                 catch (Exception)
                 {
