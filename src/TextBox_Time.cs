@@ -42,36 +42,38 @@ namespace BaseControlLib
                 
                 string sHour = "";
                 string sMinute = "";
-                bool bFlag = false;
-                // Splits at each ':'. Every character after the first ':' goes to the minutes, so
-                // with seconds in use the seconds digits are appended to the minutes.
+                string sSecond = "";
+                int iPart = 0;
+                // Splits at each ':' into hours, minutes and, after the second ':', seconds.
                 for (int i = 0; i < temp.Length; i++)
                 {
                     string s = temp.Substring(i, 1);
                     if (s == ":")
                     {
-                        bFlag = true; continue;
+                        iPart++; continue;
                     }
-                    if (!bFlag)
+                    if (iPart == 0)
                         sHour += s;
-                    else
+                    else if (iPart == 1)
                         sMinute += s;
+                    else
+                        sSecond += s;
                 }
                 // Pads each part to two digits, for example "9:5" gives "09:05". An empty part
                 // becomes "00".
                 sHour = sHour.Trim().PadLeft(2, '0');
                 sMinute = sMinute.Trim().PadLeft(2, '0');
-                // Limits are inclusive of 24 and 60, so "24:60" passes. Non-digit text makes
-                // Convert.ToInt16 throw, and the catch cancels.
-                if(Convert.ToInt16(sHour) >24 || Convert.ToInt16(sMinute) >60)
+                sSecond = sSecond.Trim().PadLeft(2, '0');
+                // Hours run 0-23, minutes and seconds 0-59. Non-digit text makes Convert.ToInt16
+                // throw, and the catch cancels.
+                if(Convert.ToInt16(sHour) >23 || Convert.ToInt16(sMinute) >59 || (m_bUsedSecond && Convert.ToInt16(sSecond) >59))
                 {
                     e.Cancel = true;
                     return;
                  }
 
-                // The text is rebuilt with hours and minutes only, so any seconds are dropped
-                // here.
-                this.Text = sHour + ":" + sMinute;
+                // The text is rebuilt with seconds only when they are in use.
+                this.Text = sHour + ":" + sMinute + (m_bUsedSecond ? ":" + sSecond : "");
             }
             catch
             {
