@@ -13,10 +13,14 @@ namespace BaseControlLib
         public DateTime dtDateTimeTo;
         public bool IsEnabledInputDate = false;
         /// <summary>
-        /// Year and _Year are not used in the period calculations. Those always use the current
-        /// year.
+        /// The year of the fixed periods. The periods that run to now use the current year.
         /// </summary>
         public int _Year = DateTime.Now.Year;
+        /// <summary>
+        /// The date strings below are day-first, so they are parsed with fr-FR whatever the
+        /// machine culture is.
+        /// </summary>
+        private System.Globalization.CultureInfo cultureFrench = new System.Globalization.CultureInfo("fr-FR");
 
         public ComboBoxPeriodTime()
         {
@@ -86,10 +90,7 @@ namespace BaseControlLib
                 case 11:
                     {
                         iIndex = iIndex + 1;
-                        // The date string is parsed with the current culture, so "01/3/2021" means
-                        // 1 March only in day-first cultures. In a month-first culture it becomes
-                        // 3 January.
-                        dtDateTimeFrom = Convert.ToDateTime("01/" + iIndex.ToString().Trim() + "/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                        dtDateTimeFrom = Convert.ToDateTime("01/" + iIndex.ToString().Trim() + "/" + _Year.ToString().Trim(), cultureFrench);
                         // The last day of the month is the next month's first day minus one day,
                         // for example 1 Feb 2021 gives 28 Feb 2021.
                         dtDateTimeTo = dtDateTimeFrom.AddMonths(1).AddDays(-1);
@@ -97,7 +98,7 @@ namespace BaseControlLib
                     }
                 case 12:
                     {//Qui1
-                        dtDateTimeFrom = Convert.ToDateTime("01/01/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                        dtDateTimeFrom = Convert.ToDateTime("01/01/" + _Year.ToString().Trim(), cultureFrench);
                         // The quarter end is three months on, minus one day, for example 1 Jan
                         // gives 31 Mar.
                         dtDateTimeTo = dtDateTimeFrom.AddMonths(3).AddDays(-1);
@@ -105,37 +106,35 @@ namespace BaseControlLib
                     }
                 case 13:
                     {//Qui2
-                        dtDateTimeFrom = Convert.ToDateTime("01/04/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                        dtDateTimeFrom = Convert.ToDateTime("01/04/" + _Year.ToString().Trim(), cultureFrench);
                         dtDateTimeTo = dtDateTimeFrom.AddMonths(3).AddDays(-1);
                         break;
                     }
                 case 14:
                     {//Qui3
-                        dtDateTimeFrom = Convert.ToDateTime("01/07/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                        dtDateTimeFrom = Convert.ToDateTime("01/07/" + _Year.ToString().Trim(), cultureFrench);
                         dtDateTimeTo = dtDateTimeFrom.AddMonths(3).AddDays(-1);
                         break;
                     }
                 case 15:
                     {//Qui4
-                        dtDateTimeFrom = Convert.ToDateTime("01/10/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                        dtDateTimeFrom = Convert.ToDateTime("01/10/" + _Year.ToString().Trim(), cultureFrench);
                         dtDateTimeTo = dtDateTimeFrom.AddMonths(3).AddDays(-1);
                         break;
                     }
                 case 16:
                     {//Năm nay
-                        dtDateTimeFrom = Convert.ToDateTime("01/01/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
-                        // "31/12/yyyy" only parses in a day-first culture. Elsewhere it throws and
-                        // the exception escapes the event handler.
-                        dtDateTimeTo = Convert.ToDateTime("31/12/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                        dtDateTimeFrom = Convert.ToDateTime("01/01/" + _Year.ToString().Trim(), cultureFrench);
+                        dtDateTimeTo = Convert.ToDateTime("31/12/" + _Year.ToString().Trim(), cultureFrench);
                         break;
                     }
                 case 17:
                     {//Tu chon giai doan
                         // Custom period: the flag lets the caller enable its own date inputs. The
-                        // default range is the whole current year.
+                        // default range is the whole year set by Year.
                         IsEnabledInputDate = true;
-                        dtDateTimeFrom = Convert.ToDateTime("01/01/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
-                        dtDateTimeTo = Convert.ToDateTime("31/12/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                        dtDateTimeFrom = Convert.ToDateTime("01/01/" + _Year.ToString().Trim(), cultureFrench);
+                        dtDateTimeTo = Convert.ToDateTime("31/12/" + _Year.ToString().Trim(), cultureFrench);
                         break;
                     }
                 case 18:
@@ -147,21 +146,20 @@ namespace BaseControlLib
                     }
                 case 19:
                     {//Tuan nay
-                        // The week items (19, 20) currently give just the current moment for both
-                        // ends.
-                        dtDateTimeFrom = System.DateTime.Now;
-                        dtDateTimeTo = System.DateTime.Now;
+                        // The week starts on Monday and ends on the Sunday after it.
+                        dtDateTimeFrom = System.DateTime.Today.AddDays(-(((int)System.DateTime.Today.DayOfWeek + 6) % 7));
+                        dtDateTimeTo = dtDateTimeFrom.AddDays(6);
                         break;
                     }
                 case 20:
                     {//Tuan den nay
-                        dtDateTimeFrom = System.DateTime.Now;
+                        dtDateTimeFrom = System.DateTime.Today.AddDays(-(((int)System.DateTime.Today.DayOfWeek + 6) % 7));
                         dtDateTimeTo = System.DateTime.Now;
                         break;
                     }
                 case 21:
                     {//Thang den nay
-                        dtDateTimeFrom = Convert.ToDateTime("01/" + System.DateTime.Now.Month.ToString().Trim().PadLeft(2, '0') + "/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                        dtDateTimeFrom = Convert.ToDateTime("01/" + System.DateTime.Now.Month.ToString().Trim().PadLeft(2, '0') + "/" + System.DateTime.Now.Year.ToString().Trim(), cultureFrench);
                         dtDateTimeTo = System.DateTime.Now;
                         break;
                     }
@@ -176,28 +174,28 @@ namespace BaseControlLib
                             case 2:
                             case 3:
                                 {
-                                    dtDateTimeFrom = Convert.ToDateTime("01/01/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                                    dtDateTimeFrom = Convert.ToDateTime("01/01/" + System.DateTime.Now.Year.ToString().Trim(), cultureFrench);
                                     break;
                                 }
                             case 4:
                             case 5:
                             case 6:
                                 {
-                                    dtDateTimeFrom = Convert.ToDateTime("01/04/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                                    dtDateTimeFrom = Convert.ToDateTime("01/04/" + System.DateTime.Now.Year.ToString().Trim(), cultureFrench);
                                     break;
                                 }
                             case 7:
                             case 8:
                             case 9:
                                 {
-                                    dtDateTimeFrom = Convert.ToDateTime("01/07/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                                    dtDateTimeFrom = Convert.ToDateTime("01/07/" + System.DateTime.Now.Year.ToString().Trim(), cultureFrench);
                                     break;
                                 }
                             case 10:
                             case 11:
                             case 12:
                                 {
-                                    dtDateTimeFrom = Convert.ToDateTime("01/10/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                                    dtDateTimeFrom = Convert.ToDateTime("01/10/" + System.DateTime.Now.Year.ToString().Trim(), cultureFrench);
                                     break;
                                 }
                         }
@@ -206,28 +204,26 @@ namespace BaseControlLib
                     }
                 case 23:
                     {//Nam den nay
-                        dtDateTimeFrom = Convert.ToDateTime("01/01/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                        dtDateTimeFrom = Convert.ToDateTime("01/01/" + System.DateTime.Now.Year.ToString().Trim(), cultureFrench);
                         dtDateTimeTo = System.DateTime.Now;
                         break;
                     }
                 case 24:
                     {//6 thang dau nam
-                        dtDateTimeFrom = Convert.ToDateTime("01/01/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
-                        // The fixed half-year and nine-month ends are day-first strings, so they
-                        // depend on the culture in the same way.
-                        dtDateTimeTo = Convert.ToDateTime("30/06/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                        dtDateTimeFrom = Convert.ToDateTime("01/01/" + _Year.ToString().Trim(), cultureFrench);
+                        dtDateTimeTo = Convert.ToDateTime("30/06/" + _Year.ToString().Trim(), cultureFrench);
                         break;
                     }
                 case 25:
                     {//6 thang cuoi năm
-                        dtDateTimeFrom = Convert.ToDateTime("01/07/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
-                        dtDateTimeTo = Convert.ToDateTime("31/12/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                        dtDateTimeFrom = Convert.ToDateTime("01/07/" + _Year.ToString().Trim(), cultureFrench);
+                        dtDateTimeTo = Convert.ToDateTime("31/12/" + _Year.ToString().Trim(), cultureFrench);
                         break;
                     }
                 case 26:
                     {//9 thang dau nam
-                        dtDateTimeFrom = Convert.ToDateTime("01/01/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
-                        dtDateTimeTo = Convert.ToDateTime("30/09/" + System.DateTime.Now.Year.ToString().Trim(), System.Globalization.CultureInfo.CurrentCulture);
+                        dtDateTimeFrom = Convert.ToDateTime("01/01/" + _Year.ToString().Trim(), cultureFrench);
+                        dtDateTimeTo = Convert.ToDateTime("30/09/" + _Year.ToString().Trim(), cultureFrench);
                         break;
                     }
                 default:
