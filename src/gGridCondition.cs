@@ -46,7 +46,8 @@ namespace BaseControlLib
         }
 
         /// <summary>
-        /// Only Equal and Between are evaluated. Every other Condition value returns false.
+        /// Tells whether the value meets the condition. Greater, GreaterOrEqual, Less and LessOrEqual
+        /// compare it with m_value1; NotEqual and NotBetween are the opposites of Equal and Between.
         /// </summary>
         public bool GetValueCondition(object value)
         {
@@ -65,7 +66,25 @@ namespace BaseControlLib
                     case Condition.Between:
                         // Both bounds are exclusive, so with bounds 10 and 20 the value 15 matches
                         // but 10 and 20 do not.
-                        bRet = (comparer.Compare(value, m_value1) == 1 && comparer.Compare(value, m_value2) == -1);
+                        bRet = (comparer.Compare(value, m_value1) > 0 && comparer.Compare(value, m_value2) < 0);
+                        break;
+                    case Condition.NotBetween:
+                        bRet = !(comparer.Compare(value, m_value1) > 0 && comparer.Compare(value, m_value2) < 0);
+                        break;
+                    case Condition.NotEqual:
+                        bRet = (comparer.Compare(value, m_value1) != 0);
+                        break;
+                    case Condition.Greater:
+                        bRet = (comparer.Compare(value, m_value1) > 0);
+                        break;
+                    case Condition.GreaterOrEqual:
+                        bRet = (comparer.Compare(value, m_value1) >= 0);
+                        break;
+                    case Condition.Less:
+                        bRet = (comparer.Compare(value, m_value1) < 0);
+                        break;
+                    case Condition.LessOrEqual:
+                        bRet = (comparer.Compare(value, m_value1) <= 0);
                         break;
                 }
             }
