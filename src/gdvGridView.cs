@@ -149,9 +149,8 @@ namespace BaseControlLib
 
             for (int i = 0; i < tblGrid.Rows.Count; i++)
             {
-                // This plain column is the fallback for an unrecognised type_editor value. It has
-                // no cell template.
-                DataGridViewColumn column = new DataGridViewColumn();
+                // A text column is the fallback for a blank or unrecognised type_editor value.
+                DataGridViewColumn column = new DataGridViewTextBoxColumn();
                 // Type names match case-insensitively and ignore surrounding spaces.
                 switch (tblGrid.Rows[i]["type_editor"].ToString().Trim().ToUpper())
                 {
@@ -204,7 +203,7 @@ namespace BaseControlLib
 
             for (int i = 0; i < tblGrid.Length; i++)
             {
-                DataGridViewColumn column = new DataGridViewColumn();
+                DataGridViewColumn column = new DataGridViewTextBoxColumn();
                 switch (tblGrid[i]["type_editor"].ToString().Trim().ToUpper())
                 {
                     case "TEXTBOX":
@@ -251,7 +250,7 @@ namespace BaseControlLib
 
             for (int i = 0; i < drSortConfig.Length; i++)
             {
-                DataGridViewColumn column = new DataGridViewColumn();
+                DataGridViewColumn column = new DataGridViewTextBoxColumn();
                 switch (drSortConfig[i]["type_editor"].ToString().Trim().ToUpper())
                 {
                     case "TEXTBOX":
@@ -289,10 +288,9 @@ namespace BaseControlLib
         /// </summary>
         public void AddColumns(string sTypeControl, string sDataBlink, string sName, string sHeader, int iWidth, bool bVisibled, bool bReadOnly, string sAlign, string sFormat, string sToolTip)
         {
-            DataGridViewColumn column = new DataGridViewColumn();
-            // Type matching is case-insensitive but not trimmed here, unlike the CreateGrid
-            // overloads.
-            switch (sTypeControl.ToUpper())
+            DataGridViewColumn column = new DataGridViewTextBoxColumn();
+            // Type names match as in CreateGrid, with a text column as the fallback.
+            switch (sTypeControl.Trim().ToUpper())
             {
                 case "TEXTBOX":
                     column = new DataGridViewTextBoxColumn();
@@ -328,8 +326,8 @@ namespace BaseControlLib
         /// </summary>
         public void AddColumns(string sTypeControl, string sDataBlink, string sHeader, int iWidth, bool bVisibled, bool bReadOnly, string sAlign, string sFormat)
         {
-            DataGridViewColumn column = new DataGridViewColumn();
-            switch (sTypeControl.ToUpper())
+            DataGridViewColumn column = new DataGridViewTextBoxColumn();
+            switch (sTypeControl.Trim().ToUpper())
             {
                 case "TEXTBOX":
                     column = new DataGridViewTextBoxColumn();

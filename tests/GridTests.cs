@@ -21,6 +21,7 @@ namespace BaseControlLib.Tests
             config.Rows.Add("loai", "Loại", 80, false, false, "ML", "", "", "COMBOBOX", "HANG");
             config.Rows.Add("ghichu", "Ghi chú", 150, true, false, "TL", "", "", "LINETEXTBOX", "HANG_CT");
             config.Rows.Add("qty", "Số lượng", 90, true, false, "MR", "N2", "", "textbox ", "KHACH");
+            config.Rows.Add("ten", "Tên", 120, true, false, "", "", "", "", "KHACH");
             return config;
         }
 
@@ -53,6 +54,7 @@ namespace BaseControlLib.Tests
                 Assert.IsType<DataGridViewComboBoxColumn>(grid.Columns["loai"]);
                 Assert.IsType<DataGridViewMultiLineTextBoxColumn>(grid.Columns["ghichu"]);
                 Assert.IsType<DataGridViewTextBoxColumn>(grid.Columns["qty"]);
+                Assert.IsType<DataGridViewTextBoxColumn>(grid.Columns["ten"]);
                 DataGridViewColumn ma = grid.Columns["ma"];
                 Assert.Equal("ma", ma.DataPropertyName);
                 Assert.Equal("Mã", ma.HeaderText);
