@@ -53,7 +53,10 @@ namespace BaseControlLib
 
         private void gdvGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            // Shows a fixed message for any conversion or format failure, whatever the column.
+            // A value that cannot be shown is raised again on every repaint, so only other
+            // failures show the fixed message, whatever the column.
+            if ((e.Context & DataGridViewDataErrorContexts.Display) != 0)
+                return;
             System.Windows.Forms.MessageBox.Show("Dữ liệu nhập không đúng định dạng");
             // Cancel keeps the cell in edit mode with the bad value, so the user must correct it
             // or leave the edit.

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -229,6 +230,11 @@ namespace BaseControlLib.Tests
                 Assert.Equal("Dữ liệu nhập không đúng định dạng", Assert.Single(boxes.Texts));
                 Assert.True(grid.IsCurrentCellInEditMode);
                 Assert.Equal(15m, goods.Rows[1]["qty"]);
+
+                // The .NET Framework raises a value that cannot be shown on every repaint.
+                DataGridViewDataErrorEventArgs shown = new DataGridViewDataErrorEventArgs(new ArgumentException(), 0, 1, DataGridViewDataErrorContexts.Formatting | DataGridViewDataErrorContexts.Display);
+                typeof(DataGridView).GetMethod("OnDataError", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { false, shown });
+                Assert.Single(boxes.Texts);
             }
         }
 
