@@ -462,19 +462,20 @@ namespace BaseControlLib
             {
                 int x = e.RowIndex;
                 DataGridView dgv = (DataGridView)sender;
-                // Conditions run in list order. When several match, the last one's style stays on
-                // the row.
+                // Conditions run in list order. When several match, the last one's style goes on
+                // the row; when none does, the row goes back to the grid's style.
+                DataGridViewCellStyle style = null;
                 for (int i = 0; i < m_ListConditions.Count; i++)
                 {
                     GridCondition condition = (GridCondition)m_ListConditions[i];
                     //Nếu hang đáp ứng điều kiện thì đổi kiểu hiển thị theo điều kiện: style
                     if(condition.GetValueCondition(dgv.Rows[x].Cells[condition.m_ColName].Value))
                     {
-                        // The style object is shared by reference, and a row keeps it after its
-                        // value stops matching, because nothing resets it here.
-                        dgv.Rows[x].DefaultCellStyle = condition.m_DefaultStyle;
+                        // The style object is shared by reference.
+                        style = condition.m_DefaultStyle;
                     }
                 }
+                dgv.Rows[x].DefaultCellStyle = style;
             }
         }
 
