@@ -185,8 +185,8 @@ namespace BaseControlLib
 
         #region "GetStringFromDate"
         /// <summary>
-        /// Returns the last validated date as yyyyMMdd, or "" when the box is blank. It reads the
-        /// stored fields, not the current text.
+        /// Returns the last validated or set date as yyyyMMdd, or "" when the box is blank. It
+        /// reads the stored fields, not the current text.
         /// </summary>
         public string GetStringFromDate()
         {
@@ -260,6 +260,9 @@ namespace BaseControlLib
         public void SetValue(DateTime dtValue)
         {
             m_dtValue = dtValue;
+            m_dtNgay = m_dtValue.Day;
+            m_dtThang = m_dtValue.Month;
+            m_dtNam = m_dtValue.Year;
             // fr-FR date text includes the time "00:00:00". The ##/##/#### mask keeps only the
             // date digits.
             this.Text = dtValue.Date.ToString(cultureFrench);
@@ -276,6 +279,9 @@ namespace BaseControlLib
             else
             {
                 m_dtValue = Convert.ToDateTime(dtValue, cultureFrench);
+                m_dtNgay = m_dtValue.Day;
+                m_dtThang = m_dtValue.Month;
+                m_dtNam = m_dtValue.Year;
                 this.Text = m_dtValue.Date.ToString(cultureFrench);
             }
         }
@@ -308,7 +314,14 @@ namespace BaseControlLib
             // Returns the stored value from the last validation or SetValue. It is not re-read
             // from the text.
             get { return Convert.ToDateTime(m_dtValue, this.cultureFrench); }
-            set { m_dtValue = value; this.Text = m_dtValue.Date.ToString(cultureFrench); }
+            set
+            {
+                m_dtValue = value;
+                m_dtNgay = m_dtValue.Day;
+                m_dtThang = m_dtValue.Month;
+                m_dtNam = m_dtValue.Year;
+                this.Text = m_dtValue.Date.ToString(cultureFrench);
+            }
         }
         #endregion;
 

@@ -62,15 +62,18 @@ namespace BaseControlLib.Tests
                 date.SetValue(new DateTime(2021, 3, 5, 14, 7, 9));
                 Assert.Equal("05/03/2021", date.Text);
                 Assert.Equal(new DateTime(2021, 3, 5), date.GetValue());
+                Assert.Equal("20210305", date.GetStringFromDate());
 
                 date.SetValue((object)DBNull.Value);
                 Assert.Null(date.GetValue());
                 date.SetValue((object)new DateTime(2022, 12, 31));
                 Assert.Equal("31/12/2022", date.Text);
+                Assert.Equal("20221231", date.GetStringFromDate());
 
                 date.Value = new DateTime(2020, 2, 29);
                 Assert.Equal("29/02/2020", date.Text);
                 Assert.Equal(new DateTime(2020, 2, 29), date.Value);
+                Assert.Equal("20200229", date.GetStringFromDate());
 
                 date.SetValueWithFirstDay();
                 Assert.Equal(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), date.GetValue());
