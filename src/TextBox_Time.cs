@@ -34,8 +34,9 @@ namespace BaseControlLib
         protected void TimeTextbox_Validating(object sender, CancelEventArgs e)
         {
             string temp = this.Text.ToString().Trim();
-            // A blank mask trims to ":", which counts as empty and is accepted.
-            if (temp == ":")
+            // A blank mask trims to ":", or ":  :" with seconds, which counts as empty and is
+            // accepted.
+            if (temp.Replace(":", "").Trim() == "")
                 return;
             try
             {

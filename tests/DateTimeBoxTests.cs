@@ -128,6 +128,8 @@ namespace BaseControlLib.Tests
             using (Host.Show(time, next))
             {
                 time.SetUsedSecond(true);
+                Assert.False(Leave(time, next, ""));
+                Assert.Equal(":  :", time.Text.Trim());
                 Assert.False(Leave(time, next, "123456"));
                 Assert.Equal("12:34:56", time.Text);
                 Assert.True(Leave(time, next, "123460"));
