@@ -15,13 +15,13 @@ namespace BaseControlLib
         }
     }
     /// <summary>
-    /// Text cell edited with DataGridViewMultiLineTextBoxEditinsollaLor.
+    /// Text cell edited with DataGridViewMultiLineTextBoxEditingControl.
     /// </summary>
     public class DataGridViewMultiLineTextBoxCell : DataGridViewTextBoxCell
     {
         public override Type EditType
         {
-            get { return typeof(DataGridViewMultiLineTextBoxEditinsollaLor); }
+            get { return typeof(DataGridViewMultiLineTextBoxEditingControl); }
         }
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
@@ -30,14 +30,14 @@ namespace BaseControlLib
             // EditType, so the base is only called on the .NET Framework.
             if (Type.GetType("Mono.Runtime") == null)
                 base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            ((DataGridViewMultiLineTextBoxEditinsollaLor)this.DataGridView.EditingControl).ownerCell = this;
+            ((DataGridViewMultiLineTextBoxEditingControl)this.DataGridView.EditingControl).ownerCell = this;
         }
     }
-    public class DataGridViewMultiLineTextBoxEditinsollaLor : DataGridViewTextBoxEditingControl
+    public class DataGridViewMultiLineTextBoxEditingControl : DataGridViewTextBoxEditingControl
     {
         public DataGridViewMultiLineTextBoxCell ownerCell = null;
 
-        public DataGridViewMultiLineTextBoxEditinsollaLor()
+        public DataGridViewMultiLineTextBoxEditingControl()
         {
             // A vertical scroll bar lets long text be edited within the cell height.
             this.Multiline = true;

@@ -250,7 +250,7 @@ namespace BaseControlLib.Tests
                 grid.CurrentCell = grid.Rows[0].Cells["ghichu"];
                 grid.BeginEdit(true);
 
-                DataGridViewMultiLineTextBoxEditinsollaLor editor = Assert.IsType<DataGridViewMultiLineTextBoxEditinsollaLor>(grid.EditingControl);
+                DataGridViewMultiLineTextBoxEditingControl editor = Assert.IsType<DataGridViewMultiLineTextBoxEditingControl>(grid.EditingControl);
                 Assert.True(editor.Multiline);
                 Assert.Equal(ScrollBars.Vertical, editor.ScrollBars);
                 Assert.Same(grid.CurrentCell, editor.ownerCell);
