@@ -114,9 +114,8 @@ namespace BaseControlLib
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            // Key value 13 is Enter. It moves focus with a Tab instead of reaching the base
-            // handler.
-            if (e.KeyValue == 13)
+            // Enter moves focus with a Tab instead of reaching the base handler.
+            if (e.KeyCode == Keys.Return)
             {
                 SendKeys.Send("{Tab}");
             }
