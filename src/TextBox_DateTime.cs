@@ -85,7 +85,7 @@ namespace BaseControlLib
         #endregion
         protected void TextBoxDateTime_Validating(object sender, CancelEventArgs e)
         {
-            string temp =this.Text.ToString().Trim();
+            string temp =this.Text.Trim();
             // An untouched box trims to the bare separators. Leaving early lets focus move on and
             // keeps the last stored date fields as they were.
             if (temp == "/  /")
@@ -140,7 +140,7 @@ namespace BaseControlLib
         {
             // Trims and upper-cases the text, drops the listed characters, then cuts it to
             // MaxLength. ':' is in the list, so time text loses its separator here.
-            string entry = this.Text.ToString().Trim().ToUpper();
+            string entry = this.Text.Trim().ToUpper();
 
             //the below filters the input to concatenate only valid characters             
             if (m_aInvalidChars != null && entry.IndexOfAny(m_aInvalidChars) >= 0)
@@ -313,7 +313,7 @@ namespace BaseControlLib
         {
             // Returns the stored value from the last validation or SetValue. It is not re-read
             // from the text.
-            get { return Convert.ToDateTime(m_dtValue, this.cultureFrench); }
+            get { return m_dtValue; }
             set
             {
                 m_dtValue = value;

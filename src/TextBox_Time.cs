@@ -33,7 +33,7 @@ namespace BaseControlLib
 
         protected void TimeTextbox_Validating(object sender, CancelEventArgs e)
         {
-            string temp = this.Text.ToString().Trim();
+            string temp = this.Text.Trim();
             // A blank mask trims to ":", or ":  :" with seconds, which counts as empty and is
             // accepted.
             if (temp.Replace(":", "").Trim() == "")
@@ -136,7 +136,7 @@ namespace BaseControlLib
 
         protected string GetValidText()
         {
-            string entry = this.Text.ToString().Trim().ToUpper();
+            string entry = this.Text.Trim().ToUpper();
 
             //the below filters the input to concatenate only valid characters             
             if (m_aInvalidChars != null && entry.IndexOfAny(m_aInvalidChars) >= 0)
@@ -158,9 +158,7 @@ namespace BaseControlLib
         #region "SetTime"
         public void SetTime(int hour,int minute )
         {
-            string strTime = "";
-
-            strTime = hour.ToString().PadLeft(2, '0') + ":"+ 
+            string strTime = hour.ToString().PadLeft(2, '0') + ":"+ 
                     minute.ToString().PadLeft(2, '0');
 
             this.Text = strTime;

@@ -363,7 +363,7 @@ namespace BaseControlLib
         /// </summary>
         public void AddColumns(string sDataBlink, string sName, string sHeader, int iWidth)
         {
-            DataGridViewColumn column = new DataGridViewTextBoxColumn(); ;
+            DataGridViewColumn column = new DataGridViewTextBoxColumn();
             column.DataPropertyName = sDataBlink.ToLower();
             column.Name = sName.ToLower();
             column.HeaderText = sHeader;
