@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace BaseControlLib.Example
 {
     /// <summary>
-    /// One form that hosts each control of the library once, so that every job can be tried by hand.
+    /// One form that hosts each control of the library once, so that every feature can be tried by hand.
     /// </summary>
     static class Program
     {
